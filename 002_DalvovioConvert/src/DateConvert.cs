@@ -111,8 +111,6 @@ namespace Dalvovio.Convert
 
             PersianCalendar pcal = new PersianCalendar();
             int MonthDays;
-            // GetDaysInMonth throws for a month of 0 or below, because splitDate checks only the
-            // upper bound of the month.
             MonthDays = pcal.GetDaysInMonth(Year, Month);
 
             // Days past the end of the month are clamped, so 1402/12/30 becomes 1402/12/29 when
@@ -162,7 +160,7 @@ namespace Dalvovio.Convert
 
             // Any parse failure or out-of-range part gives the fixed result 1970/1/1 instead of
             // throwing, so callers cannot tell bad input from that real date.
-            if (year < 1000 || month > 12 || day > 31)
+            if (year < 1000 || month < 1 || month > 12 || day < 1 || day > 31)
             {
                 return new int[] { 1970, 1, 1 };
             }

@@ -307,9 +307,8 @@ namespace Banking_System.ViewModel
             generalLimit = defGeneralLimit;
             RaisePropertyChanged("generalLimit");
 
-            // Only the stored currency is reset; _gnrlCurrency keeps its old value, so the raised
-            // event re-reads it unchanged.
             Properties.Settings.Default.Currency = defGeneralCurrency;
+            generalCurrency = defGeneralCurrency;
             RaisePropertyChanged("generalCurrency");
 
             Properties.Settings.Default.backupAmount = defBackupAmount;

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Banking_System
+{
+    public partial class App : Application
+    {
+    }
+}

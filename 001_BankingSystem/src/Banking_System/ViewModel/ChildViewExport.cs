@@ -1,0 +1,8 @@
+using Dalvovio.ViewModels;
+
+namespace Banking_System.ViewModel
+{
+    public class ChildViewExport : BaseViewModel
+    {
+    }
+}

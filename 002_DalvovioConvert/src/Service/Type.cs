@@ -1,0 +1,9 @@
+namespace Dalvovio.Service
+{
+    public enum Type
+    {
+        Information,
+        Warning,
+        Error
+    }
+}
