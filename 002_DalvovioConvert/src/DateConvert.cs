@@ -189,7 +189,8 @@ namespace Dalvovio.Convert
         public static string GlobalNow()
         {
             // Parts are not zero-padded, unlike Format, so the text looks like 2024-3-7.
-            return String.Format("{0}-{1}-{2}", DateTime.UtcNow.Year, DateTime.UtcNow.Month, DateTime.UtcNow.Day);
+            DateTime now = DateTime.UtcNow;
+            return String.Format("{0}-{1}-{2}", now.Year, now.Month, now.Day);
         }
     }
     public static class str2bool
