@@ -192,8 +192,8 @@ namespace Banking_System.ViewModel
             // Any result other than the string "1" counts as failure, and that result is appended
             // to the error message.
             if (!_IMessageBox.Show("از حذف تمامی اطلاعات مطمئن هستید؟", MessageBoxButton.YesNo, "بله، جایگزین شود", "نه، جایگزین نکن", Service.Type.Error)) return;
-            string ff = db.dbDrop();
-            if (ff == "1")
+            string result = db.dbDrop();
+            if (result == "1")
             {
                 // Reloads each list at its current offset so the screens stop showing the wiped
                 // rows.
@@ -202,7 +202,7 @@ namespace Banking_System.ViewModel
                 InstanceViewModel.Instance.LoadSalary(this, InstanceViewModel.Instance._OffsetSalary);
                 _IMessageBox.Show("تمامی اطلاعات حذف شد", Service.Type.Information);
             }
-            else _IMessageBox.Show("عملیات انجام نشد"+ff, Service.Type.Error);
+            else _IMessageBox.Show("عملیات انجام نشد"+result, Service.Type.Error);
         }
 
         private void bkupRestore_Click()
