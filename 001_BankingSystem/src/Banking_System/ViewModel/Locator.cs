@@ -108,9 +108,8 @@ namespace Banking_System.ViewModel
             mvm.siteDescription = fvi.CompanyName;
 
             //app-update check on app-opening
-            Update updating = Update.Instance;
             // Compares the running file version with the available one each time the app opens.
-            updating.CheckVersion(fvi.FileVersion);
+            Update.Instance.CheckVersion(fvi.FileVersion);
         }
 
         public ButtonInterface CloseCommand { get; set; }
