@@ -32,11 +32,9 @@ namespace Dalvovio.Convert
 
         public static List<int> ShamsiYear()
         {
-            int FirstYear = 0;
-
             // Makes a list of 70 years, starting 20 years before the current Shamsi year and
             // ending 49 years after it.
-            FirstYear = ShamsiCurrentYear() - 20;
+            int FirstYear = ShamsiCurrentYear() - 20;
 
             List<int> Y = new List<int>();
             for (int i = 0; i < 70; i++)
@@ -110,8 +108,7 @@ namespace Dalvovio.Convert
                 Year = 1300;
 
             PersianCalendar pcal = new PersianCalendar();
-            int MonthDays;
-            MonthDays = pcal.GetDaysInMonth(Year, Month);
+            int MonthDays = pcal.GetDaysInMonth(Year, Month);
 
             // Days past the end of the month are clamped, so 1402/12/30 becomes 1402/12/29 when
             // month 12 has only 29 days.
@@ -172,7 +169,7 @@ namespace Dalvovio.Convert
         {
             // The difference is taken from the local current time, so the result depends on the
             // time of day as well as the date.
-            long UticksLeft = d.Ticks - (DateTime.Now).Ticks;
+            long UticksLeft = d.Ticks - DateTime.Now.Ticks;
             var uTimeSpanLeft = new TimeSpan(UticksLeft);
             // Ceiling counts any partial day as a whole day, so 1.2 days left gives 2; a past time
             // of under one day gives 0.
